@@ -8,6 +8,6 @@ if ! dpkg -s mariadb-server >/dev/null 2>&1; then
     DEBIAN_FRONTEND=noninteractive apt-get install -y mariadb-server
 fi
 service mariadb start
-mariadb < 001_OpenDataLMYSQL/sql/open_hack.sql
+mariadb < Open.Data.LMYSQL/sql/open_hack.sql
 mariadb -e "CREATE USER IF NOT EXISTS 'open_hack'@'localhost' IDENTIFIED BY 'open_hack';
 GRANT ALL PRIVILEGES ON open_hack.* TO 'open_hack'@'localhost';"
