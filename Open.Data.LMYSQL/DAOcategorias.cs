@@ -38,7 +38,6 @@ namespace Open.Data.LMYSQL
         /// </summary>
         private static int ejecutaSP(string StoredProcedure, List<DbParameter> Parametros)
         {
-            int Rspta = 0;
             try
             {
                 using (DbConnection cn = dpf.CreateConnection())
@@ -54,7 +53,7 @@ namespace Open.Data.LMYSQL
                             cmd.Parameters.Add(dbp);
                         }
                         cn.Open();
-                        return Rspta = cmd.ExecuteNonQuery();
+                        return cmd.ExecuteNonQuery();
                     }
                 }
             }

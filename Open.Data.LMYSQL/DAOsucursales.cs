@@ -32,7 +32,6 @@ namespace Open.Data.LMYSQL
         /// </summary>
         private static int ejecutaSP(string StoredProcedure, List<DbParameter> Parametros)
         {
-            int Rspta = 0;
             try
             {
                 using (DbConnection cn = dpf.CreateConnection())
@@ -48,7 +47,7 @@ namespace Open.Data.LMYSQL
                             cmd.Parameters.Add(dbp);
                         }
                         cn.Open();
-                        return Rspta = cmd.ExecuteNonQuery();
+                        return cmd.ExecuteNonQuery();
                     }
                 }
             }
