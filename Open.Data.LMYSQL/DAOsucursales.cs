@@ -97,7 +97,7 @@ namespace Open.Data.LMYSQL
         /// Inserts a branch for company IIdEmpresa and returns the "id" from the last row, or 0 if
         /// there is none. Ids above 32767 overflow short.Parse.
         /// </summary>
-        public short insSucursales(sucursal _objSucursales)
+        public short insSucursales(sucursal _objSucursal)
         {
             string sSPN = "wCAT_insSucursales";
             short sSalida = 0;
@@ -114,14 +114,14 @@ namespace Open.Data.LMYSQL
 
                     #region Parametros
                     dbp = dpf.CreateParameter();
-                    dbp.Value = _objSucursales.SNombre;//txt0
+                    dbp.Value = _objSucursal.SNombre;//txt0
                     dbp.ParameterName = "p_txt0";
                     cmd.Parameters.Add(dbp);
 
                     // The company id goes under the name p_txt1, and the provider infers its type
                     // from the boxed value.
                     dbp = dpf.CreateParameter();
-                    dbp.Value = _objSucursales.IIdEmpresa;//txt1
+                    dbp.Value = _objSucursal.IIdEmpresa;//txt1
                     dbp.ParameterName = "p_txt1";
                     cmd.Parameters.Add(dbp);
                     #endregion
